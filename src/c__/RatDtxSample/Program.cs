@@ -1,0 +1,59 @@
+using System;
+
+namespace RatDtxSample
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            var addressObj = (DataTools_DtRat.Dtx)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("6E3EBA1C-DC32-4C89-B9CF-934F3EBCADAE")));
+
+            // Enter your address setup info here . . .
+            var addellvalStr = "101 sample rd";
+            var addalvalStr = "exampleville nsw 2000";
+
+            addressObj.DtxOpen();
+
+            try
+            {
+                string addresOut;
+
+                long processhandle = addressObj.DtxCreateProcess();
+
+
+                object handlefor = processhandle.ToString();
+                object lval = addellvalStr;
+                object rval = addalvalStr;
+                object vname = string.Copy(@"Address_Line");
+                object vloc = string.Copy(@"Locality");
+                object vstate = string.Copy(@"State");
+                object vpcode = string.Copy(@"Postcode");
+                object vdpid = string.Copy(@"Dpid");
+
+                const int indexr = 1; object indexv = indexr;
+
+                int microsmasnum = addressObj.DtxSearchAddressLineAMAS(ref handlefor, ref lval, ref rval);
+                addresOut = microsmasnum.ToString();
+
+                addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vname, ref indexv);
+                addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vloc, ref indexv);
+                addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vstate, ref indexv);
+                addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vpcode, ref indexv);
+                addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vdpid, ref indexv);
+
+                addressObj.DtxDisposeOfProcess(ref handlefor);
+
+                Console.WriteLine(addresOut);
+            }
+
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+            }
+
+            addressObj.DtxClose();
+
+            Console.ReadLine();
+        }
+    }
+}
