@@ -6,7 +6,7 @@ namespace RatDtxSample
     {
         static void Main(string[] args)
         {
-            var addressObj = (DataTools_DtRat.Dtx)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("6E3EBA1C-DC32-4C89-B9CF-934F3EBCADAE")));
+            var addressObj = new DataTools_DtRat.Dtx();
 
             // Enter your address setup info here . . .
             var addellvalStr = "101 sample rd";
