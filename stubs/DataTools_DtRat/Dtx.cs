@@ -11,7 +11,7 @@ namespace DataTools_DtRat
         static readonly string[] fields = { "Address_Line", "Locality", "State", "Postcode", "Dpid" };
 
         List<string[]> points;
-        Dictionary<int, List<string[]>> processes = new Dictionary<int, List<string[]>>();
+        Dictionary<int, List<string[]>> processes = new();
         int lastHandle;
 
         public void DtxOpen()
@@ -26,9 +26,7 @@ namespace DataTools_DtRat
 
         public int DtxCreateProcess()
         {
-            lastHandle++;
-            processes[lastHandle] = new List<string[]>();
-            return lastHandle;
+            return ++lastHandle;
         }
 
         public void DtxDisposeOfProcess(ref object handle)
