@@ -41,6 +41,11 @@ namespace DataTools_DtRat
             var results = points.Where(point => point[0] == address && point[1] + " " + point[2] + " " + point[3] == locality).ToList();
             processes[Convert.ToInt32(handle)] = results;
             return results.Count;
+
+            static string Fold(object line)
+            {
+                return string.Join(" ", line.ToString().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            }
         }
 
         public string DtxExtractResultField(ref object handle, ref object fieldName, ref object index)
@@ -48,11 +53,6 @@ namespace DataTools_DtRat
             var results = processes[Convert.ToInt32(handle)];
             var number = Convert.ToInt32(index);
             return number >= 1 && number <= results.Count ? results[number - 1][Array.IndexOf(fields, fieldName)] : "";
-        }
-
-        static string Fold(object line)
-        {
-            return string.Join(" ", line.ToString().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries));
         }
     }
 }
