@@ -9,8 +9,8 @@ namespace RatDtxSample
             var addressObj = new DataTools_DtRat.Dtx();
 
             // Enter your address setup info here . . .
-            var addellvalStr = "101 sample rd";
-            var addalvalStr = "exampleville nsw 2000";
+            var addressLineStr = "101 sample rd";
+            var localityLineStr = "exampleville nsw 2000";
 
             addressObj.DtxOpen();
 
@@ -22,8 +22,8 @@ namespace RatDtxSample
 
 
                 object handlefor = processhandle.ToString();
-                object lval = addellvalStr;
-                object rval = addalvalStr;
+                object lval = addressLineStr;
+                object rval = localityLineStr;
                 object vname = string.Copy(@"Address_Line");
                 object vloc = string.Copy(@"Locality");
                 object vstate = string.Copy(@"State");
@@ -32,8 +32,8 @@ namespace RatDtxSample
 
                 const int indexr = 1; object indexv = indexr;
 
-                int microsmasnum = addressObj.DtxSearchAddressLineAMAS(ref handlefor, ref lval, ref rval);
-                addresOut = microsmasnum.ToString();
+                int matchCount = addressObj.DtxSearchAddressLineAMAS(ref handlefor, ref lval, ref rval);
+                addresOut = matchCount.ToString();
 
                 addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vname, ref indexv);
                 addresOut = addresOut + @"*" + addressObj.DtxExtractResultField(ref handlefor, ref vloc, ref indexv);
