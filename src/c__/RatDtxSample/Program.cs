@@ -30,7 +30,7 @@ namespace RatDtxSample
                 object vpcode = string.Copy(@"Postcode");
                 object vdpid = string.Copy(@"Dpid");
 
-                const int indexr = 1; object indexv = indexr;
+                object indexv = 1;
 
                 int matchCount = addressObj.DtxSearchAddressLineAMAS(ref handlefor, ref lval, ref rval);
                 addresOut = matchCount.ToString();
